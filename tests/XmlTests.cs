@@ -45,10 +45,10 @@ namespace StrainGaugeSimulatorSFP
 			State state = new State();
 			state.CardType = "SG8";
 			state.Monitor = 2;
-			for (int i = 0; i < 2; i++)
+			foreach (double resistance in new double[] { 350, 120 })
 			{
 				ChannelStates channel = new ChannelStates();
-				channel.CurrentResistance = 350 - 230 * i;
+				channel.CurrentResistance = resistance;
 				channel.StrainSettings = "5;6;7;8";
 				state.Channels.Statuses.Add(channel);
 			}
